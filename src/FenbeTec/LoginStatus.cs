@@ -1,0 +1,9 @@
+namespace FenbeTec{
+	/// <summary>
+	/// State values carried by IIdentityLogin.OnConnectionChange.
+	/// </summary>
+	public enum LoginStatus {
+		Connected,
+		Disconnected
+	}
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+
+namespace FenbeTec
+{
+	/// <summary>
+	/// Unity serialization fills these fields by name, so renaming one leaves it empty.
+	/// </summary>
+	[System.Serializable]
+	public class PlatformInfo
+	{
+		[SerializeField] string idAdsPlatform, name;
+
+		[SerializeField] string android_banner_priority, android_interstitial_priority, android_video_priority;
+		[SerializeField] string android_banner_code, android_interstitial_code, android_native_code, android_app_code;
+		[SerializeField] string banner_img_url_android, banner_target_url_android;
+		[SerializeField] string interstitial_img_url_android ,interstitial_target_url_android;
+
+		[SerializeField] string ios_banner_priority, ios_interstitial_priority, ios_video_priority;
+		[SerializeField] string ios_banner_code, ios_interstitial_code, ios_native_code, ios_app_code;
+		[SerializeField] string banner_img_url_ios, banner_target_url_ios;
+		[SerializeField] string interstitial_img_url_ios ,interstitial_target_url_ios;
+
+		/// <summary>
+		/// int.Parse runs on each read; a missing or non-numeric id throws instead of defaulting.
+		/// </summary>
+		public int IdAdsPlatform { get { return int.Parse(idAdsPlatform); } }
+		public string Name { get { return name; } }
+
+		/// <summary>
+		/// Every getter returns the Android value; the ios_ fields are stored but not read in this
+		/// class.
+		/// </summary>
+		public string AppCode { get { return android_app_code; } }
+
+		/// <summary>
+		/// Priorities parse like the id, so non-numeric text throws on read.
+		/// </summary>
+		public int VideoPriority { get { return int.Parse(android_video_priority); } }
+		public int InterstitialPriority { get { return int.Parse(android_interstitial_priority); } }
+		public int BannerPriority { get { return int.Parse(android_banner_priority); } }
+
+		public string InterstitialCode { get { return android_interstitial_code; } }
+		public string BannerCode { get { return android_banner_code; } }
+
+		public string BannerImageUrl { get { return banner_img_url_android; } }
+		public string BannerTargetUrl {get { return banner_target_url_android; } }
+
+		public string InterstitialImageUrl { get { return interstitial_img_url_android; } }
+		public string InterstitialTargetUrl { get { return interstitial_target_url_android; } }
+	}
+}

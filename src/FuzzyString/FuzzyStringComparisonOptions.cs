@@ -1,0 +1,1 @@
+namespace FuzzyString{public enum FuzzyStringComparisonOptions {UseHammingDistance, UseJaccardDistance, UseJaroDistance, UseJaroWinklerDistance, UseLevenshteinDistance, UseLongestCommonSubsequence, UseLongestCommonSubstring, UseNormalizedLevenshteinDistance, UseOverlapCoefficient, UseRatcliffObershelpSimilarity, UseSorensenDiceDistance, UseTanimotoCoefficient, CaseSensitive}}

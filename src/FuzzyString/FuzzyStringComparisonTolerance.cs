@@ -1,0 +1,1 @@
+namespace FuzzyString{public enum FuzzyStringComparisonTolerance {Strong, Normal, Weak, Manual }}

@@ -1,0 +1,218 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+
+#region Team Components
+
+[System.Serializable]
+public class Team
+{
+    public TeamNames name;
+    public Sprite shield;
+    public Texture2D custome;
+    public string nameSign;
+}
+
+[System.Serializable]
+public enum TeamNames
+{
+    BARCELONA,
+    REALMADRID,
+    ATLETICOMADRID,
+    LEICESTER,
+    MANCHETERCITY,
+    JUVENTUS,
+    INTER,
+    MILAN,
+    PSG,
+    BARCELONAEXTRA1,
+    REALMADRIDEXTRA1,
+    ATLETICOMADRIDEXTRA1,
+    LEICESTEREXTRA1,
+    MANCHETERCITYEXTRA1,
+    JUVENTUSEXTRA1,
+    INTEREXTRA1,
+    MILANEXTRA1,
+    PSGEXTRA1,
+    BARCELONAEXTRA2,
+    REALMADRIDEXTRA2,
+    ATLETICOMADRIDEXTRA2,
+    LEICESTEREXTRA2,
+    MANCHETERCITYEXTRA2,
+    JUVENTUSEXTRA2,
+    INTEREXTRA2,
+    MILANEXTRA2,
+    PSGEXTRA2,
+    BARCELONAEXTRA3,
+    REALMADRIDEXTRA3,
+    ATLETICOMADRIDEXTRA3,
+    LEICESTEREXTRA3,
+    MANCHETERCITYEXTRA3,
+    JUVENTUSEXTRA3,
+    INTEREXTRA3,
+    MILANEXTRA3,
+    PSGEXTRA3,
+    BLANK
+}
+
+#endregion
+
+/// <summary>
+/// Persistent lookup of teams, tournament brackets and levels.
+/// </summary>
+public class LevelLibrary : MonoBehaviour {
+
+    public static LevelLibrary instance;
+    public List<Team> teamList;
+    public List<TournamentMap> TournamentMapList;
+    public List<Level> levelList;
+
+    public Material playerMat;
+    public Material rivalMat;
+
+    // Use this for initialization
+    void Awake () {
+        DontDestroyOnLoad(gameObject);
+        // Each new copy overwrites instance, and nothing removes the older copies.
+        instance = this;
+    }
+
+
+    /// <summary>
+    /// Returns null if the team is not in teamList.
+    /// </summary>
+    public Sprite FindShieldSprite(TeamNames teamName)
+    {
+        foreach(Team team in teamList)
+        {
+            if(team.name == teamName)
+            {
+                return team.shield;
+            }
+        }
+        return null;
+    }
+
+    public string FindNameSign(TeamNames teamName)
+    {
+        foreach (Team team in teamList)
+        {
+            if (team.name == teamName)
+            {
+                return team.nameSign;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Puts the player's team in slot 0 of every round of every map. The team that was first in the
+    /// first map takes the player's old slot, so no team is listed twice. The check only looks at
+    /// map 0, so nothing is swapped if that map already starts with the player.
+    /// </summary>
+    public void ScrambleTournamentMaps()
+    {
+        // The team to swap in is read once from map 0 before any change and then used for every
+        // map.
+        if (TournamentMapList[0].firstRound[0] != PlayerController.playerController.teamPlayer)
+        {
+            TeamNames tempName = TournamentMapList[0].firstRound[0];
+
+            foreach (TournamentMap map in TournamentMapList)
+            {
+                for (int i = 0; i < map.firstRound.Count; i++)
+                {
+                    if (i == 0)
+                    {
+                        map.firstRound[0] = PlayerController.playerController.teamPlayer;
+                    }
+                    else if (map.firstRound[i] == PlayerController.playerController.teamPlayer)
+                    {
+                        map.firstRound[i] = tempName;
+                    }
+
+                }
+                for (int i = 0; i < map.semiFinalists.Count; i++)
+                {
+                    if (i == 0)
+                    {
+                        map.semiFinalists[0] = PlayerController.playerController.teamPlayer;
+                    }
+                    else if (map.semiFinalists[i] == PlayerController.playerController.teamPlayer)
+                    {
+                        map.semiFinalists[i] = tempName;
+                    }
+                }
+                for (int i = 0; i < map.finalists.Count; i++)
+                {
+                    if (i == 0)
+                    {
+                        map.finalists[0] = PlayerController.playerController.teamPlayer;
+                    }
+                    else if (map.finalists[i] == PlayerController.playerController.teamPlayer)
+                    {
+                        map.finalists[i] = tempName;
+                    }
+                }
+            }
+        }
+        // The player's kit is applied even when no swap was needed.
+        SetCustomePlayer();
+    }
+    /// <summary>
+    /// Sets the player's texture on the shared material, so every object using that material
+    /// changes too.
+    /// </summary>
+    public void SetCustomePlayer()
+    {
+        foreach (Team team in teamList)
+        {
+            if (team.name == PlayerController.playerController.teamPlayer)
+            {
+                playerMat.mainTexture = team.custome;
+            }
+        }
+    }
+    public void SetCustomeRival(TeamNames teamRival )
+    {
+        foreach (Team team in teamList)
+        {
+            if (team.name == teamRival)
+            {
+                rivalMat.mainTexture = team.custome;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The rival is always in slot 1 of the round, next to the player in slot 0. Round 0 is the
+    /// first round, 1 the semi-final, and any other value the final. itIsDefault ignores the other
+    /// arguments and uses map 0.
+    /// </summary>
+    public TeamNames SearchTeamRivalName(int indexTournament, int round, bool itIsDefault = false)
+    {
+        
+        TeamNames rivalTeam;
+        if (itIsDefault)
+        {
+            rivalTeam = TournamentMapList[0].firstRound[1];
+        }
+        else { 
+        switch (round)
+        {
+            case 0:
+                TournamentMap map = TournamentMapList[indexTournament];
+                rivalTeam = map.firstRound[1];
+                break;
+            case 1:
+                TournamentMap map1 = TournamentMapList[indexTournament];
+                rivalTeam = map1.semiFinalists[1];
+                    break;
+            default:
+                rivalTeam = TournamentMapList[indexTournament].finalists[1];
+                break;
+        }
+        }
+        return rivalTeam;
+    }
+}

@@ -1,0 +1,1 @@
+namespace SIS{public enum IAPPlatform{GooglePlay, AppleAppStore, MacAppStore, WinRT, AmazonApps, SamsungApps}}

@@ -1,0 +1,1 @@
+namespace SIS{public enum RemoteType {none, cached, overwrite}}

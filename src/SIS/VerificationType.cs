@@ -1,0 +1,1 @@
+namespace SIS{public enum VerificationType{none, onStart, onPurchase, both}}

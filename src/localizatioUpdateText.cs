@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+using FenbeTec;
+
+
+public class localizatioUpdateText : MonoBehaviour {
+
+
+}
