@@ -2,61 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 
-#region Team Components
-
-[System.Serializable]
-public class Team
-{
-    public TeamNames name;
-    public Sprite shield;
-    public Texture2D custome;
-    public string nameSign;
-}
-
-[System.Serializable]
-public enum TeamNames
-{
-    BARCELONA,
-    REALMADRID,
-    ATLETICOMADRID,
-    LEICESTER,
-    MANCHETERCITY,
-    JUVENTUS,
-    INTER,
-    MILAN,
-    PSG,
-    BARCELONAEXTRA1,
-    REALMADRIDEXTRA1,
-    ATLETICOMADRIDEXTRA1,
-    LEICESTEREXTRA1,
-    MANCHETERCITYEXTRA1,
-    JUVENTUSEXTRA1,
-    INTEREXTRA1,
-    MILANEXTRA1,
-    PSGEXTRA1,
-    BARCELONAEXTRA2,
-    REALMADRIDEXTRA2,
-    ATLETICOMADRIDEXTRA2,
-    LEICESTEREXTRA2,
-    MANCHETERCITYEXTRA2,
-    JUVENTUSEXTRA2,
-    INTEREXTRA2,
-    MILANEXTRA2,
-    PSGEXTRA2,
-    BARCELONAEXTRA3,
-    REALMADRIDEXTRA3,
-    ATLETICOMADRIDEXTRA3,
-    LEICESTEREXTRA3,
-    MANCHETERCITYEXTRA3,
-    JUVENTUSEXTRA3,
-    INTEREXTRA3,
-    MILANEXTRA3,
-    PSGEXTRA3,
-    BLANK
-}
-
-#endregion
-
 /// <summary>
 /// Persistent lookup of teams, tournament brackets and levels.
 /// </summary>

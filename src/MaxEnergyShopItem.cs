@@ -18,7 +18,7 @@ public class MaxEnergyShopItem : MonoBehaviour
 		// cannot buy.
 		if(Singleton<FenbeTec.IdentityServicesManager>.Instance.IsLoggedIn && !Singleton<FenbeTec.IdentityServicesManager>.Instance.IsGuest)
 		{
-			if(GetComponent<ShopItemStatus>().actualStatus != ShopItemStatus.ShopItemStatuses.locked)
+			if(GetComponent<ShopItemStatus>().actualStatus != ShopItemStatus.Status.locked)
 			{
 				GetComponent<ShopItemStatus>().SetAsOpen();
 			}

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-public enum Area { Top, Left, Right, Normal, CornerLeft, CornerRight, None }
+public enum Area { Up, Left, Right, Normal, CornerLeft, CornerRight, None, Left_Bar }
 public enum Direction { Left, Right, Both }
 /// <summary>
 /// None is last, so adding a sound before it shifts None's value.

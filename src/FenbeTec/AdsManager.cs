@@ -10,7 +10,7 @@ namespace FenbeTec
 	/// </summary>
 	public class AdsManager : Singleton<AdsManager>
 	{
-		public const string adsInfoUrl = "http://ads.example/AdsAdmin/ws/getAppData.php";
+		public string adsInfoUrl = "http://ads.example/AdsAdmin/ws/getAppData.php";
 
 		public event Action<bool> OnInitialize = delegate { };
 		public event Action OnAdShowComplete = delegate { };
