@@ -169,10 +169,10 @@ public class LevelsController : MonoBehaviour
 	{
 		if (AdsCounter.instance.CheckIfShouldPlayVideo())
 		{
-			FenbeTec.AdsManager.Instance.ShowAvailableVideoAd();
 			// The handler removes itself in OnAdVideoWatched, so each video shown adds exactly one
 			// subscription and it is dropped on completion.
 			FenbeTec.AdsManager.Instance.OnAdShowComplete += OnAdVideoWatched;
+			FenbeTec.AdsManager.Instance.ShowAvailableVideoAd();
 		}
 		else
 		{
@@ -193,7 +193,7 @@ public class LevelsController : MonoBehaviour
 	/// </summary>
 	protected virtual void Start()
 	{
-		Singleton<PlayerDataManager>.Instance.BuildAndSavePlayerData();
+		Singleton<PlayerDataManager>.Instance.BuildAndSavePlayerData(ShowBannerAfterSaving);
 
 		MusicSoundManager.instance.PlayMusic(levelMusic);
 

@@ -75,9 +75,8 @@ public class PlayerController : MonoBehaviour
         {
             goalsStats = value;
 
-            // At least one handler must be subscribed before this setter runs, because invoking an
-            // event with no subscribers throws.
-            OnGoalStatsChange.Invoke(value);
+            if (OnGoalStatsChange != null)
+                OnGoalStatsChange(value);
         }
     }
 

@@ -6,12 +6,12 @@ public class rewardVideoEnergy : MonoBehaviour {
 
 	public void ShowVideo()
 	{
-		AdsManager.Instance.ShowRewardedVideoAd();
 		// Handlers are attached on every call and removed in every outcome, so repeated calls do
 		// not stack them.
 		AdsManager.Instance.OnAdShowComplete += OnVideoWatched;
 		AdsManager.Instance.OnAdShowSkip += OnVideoNotWatched;
 		AdsManager.Instance.OnAdShowFail += OnVideoNotWatched;
+		AdsManager.Instance.ShowRewardedVideoAd();
 	}
 
 	public void OnVideoWatched()
