@@ -14,11 +14,9 @@ namespace SIS
 
 		public static IAPItem GetIAPItem(string id)
 		{
-			foreach (GameObject go in Engine.Objects())
+			foreach (IAPItem item in FindObjectsOfType<IAPItem>())
 			{
-				if (!go.activeInHierarchy) continue;
-				IAPItem item = go.GetComponent<IAPItem>();
-				if (item != null && item.productId == id) return item;
+				if (item.productId == id) return item;
 			}
 			return null;
 		}

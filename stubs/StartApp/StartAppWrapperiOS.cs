@@ -25,6 +25,6 @@ public static class StartAppWrapperiOS
 
 	static void Send(string message)
 	{
-		foreach (GameObject go in Engine.Objects()) go.SendMessage(message);
+		foreach (Transform t in Object.FindObjectsOfType<Transform>()) t.gameObject.SendMessage(message);
 	}
 }

@@ -128,7 +128,7 @@ namespace UnityEngine
 				{
 					foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
-						if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsNotSerialized) members.Add(field);
+						if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsDefined(typeof(NonSerializedAttribute))) members.Add(field);
 					}
 				}
 				return members;

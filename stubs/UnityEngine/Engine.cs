@@ -110,9 +110,8 @@ namespace UnityEngine
 		/// Makes a prefab: a GameObject kept out of the scene, with no lifecycle, until it is
 		/// instantiated.
 		/// </summary>
-		public static GameObject Prefab(string name)
+		public static GameObject Prefab(GameObject go)
 		{
-			GameObject go = new GameObject(name);
 			go.prefab = true;
 			return go;
 		}

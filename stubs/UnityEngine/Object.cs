@@ -49,14 +49,25 @@ namespace UnityEngine
 
 		public static T FindObjectOfType<T>() where T : Object
 		{
+			T[] found = FindObjectsOfType<T>();
+			return found.Length > 0 ? found[0] : null;
+		}
+
+		/// <summary>
+		/// Components of type T on active objects, in the order the objects were made.
+		/// </summary>
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			List<T> found = new List<T>();
 			foreach (GameObject go in Engine.Objects())
 			{
 				if (!go.activeInHierarchy) continue;
-				if (go is T) return (T)(Object)go;
-				T found = go.GetComponent<T>();
-				if (found != null) return found;
+				foreach (Component component in go.components)
+				{
+					if (component is T && !component.destroyed) found.Add((T)(Object)component);
+				}
 			}
-			return null;
+			return found.ToArray();
 		}
 	}
 
