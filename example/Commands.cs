@@ -27,7 +27,7 @@ public static class Commands
 				case "call": Call(words[1], words.Length > 2 ? words[2] : null); break;
 				case "shoot": Shoot.share.ShootBall(words[2] == "goal", (Area)Enum.Parse(typeof(Area), words[1])); break;
 				case "hit": Hit(words[1], words.Length > 2 ? float.Parse(words[2], CultureInfo.InvariantCulture) : 10f); break;
-				case "wait": Engine.Step(float.Parse(words[1], CultureInfo.InvariantCulture)); return !Engine.quit;
+				case "wait": Frames(float.Parse(words[1], CultureInfo.InvariantCulture)); return !Engine.quit;
 				case "show": Show(); return true;
 				case "quit": return false;
 				default: Console.WriteLine("Unknown command: " + words[0]); return true;
@@ -41,8 +41,22 @@ public static class Commands
 		{
 			Console.WriteLine("Cannot run: " + line);
 		}
-		Engine.Step();
+		Frames(Engine.frameTime);
 		return !Engine.quit;
+	}
+
+	/// <summary>
+	/// Runs the frames; a scene loaded in the last one gets one more frame, so it has started when
+	/// it is seen, as in Unity.
+	/// </summary>
+	static void Frames(float seconds)
+	{
+		int loads = Scenes.loads;
+		for (int frame = Math.Max(1, (int)Math.Round(seconds / Engine.frameTime)); frame > 0 || loads != Scenes.loads; frame--)
+		{
+			loads = Scenes.loads;
+			Engine.Step();
+		}
 	}
 
 	/// <summary>
@@ -105,7 +119,7 @@ public static class Commands
 		}
 		foreach (Image image in UnityEngine.Object.FindObjectsOfType<Image>())
 		{
-			if (image.enabled) Console.WriteLine("image " + PathOf(image.gameObject) + ": " + (image.sprite == null ? "-" : image.sprite.name));
+			if (image.enabled && image.sprite != null) Console.WriteLine("image " + PathOf(image.gameObject) + ": " + image.sprite.name);
 		}
 		Console.WriteLine("Energy " + ResourcesManager.Energy + "/" + ResourcesManager.MaxEnergy + " Coins " + ResourcesManager.Coins + " Cash " + ResourcesManager.Cash);
 	}
