@@ -46,7 +46,7 @@ public static class LocalizationText
                 string[] cells = lines[l].Split('\t');
                 for (int i = 1; i < cells.Length && i < languages.Length; i++)
                 {
-                    table[languages[i]][cells[0]] = cells[i];
+                    table[languages[i]][cells[0]] = cells[i].Replace("\\n", "\n");
                 }
             }
         }
