@@ -111,7 +111,7 @@ public class MainMenuController : MonoBehaviour
 
     //-RateMePanel
     public GameObject RateMePanel;
-    public bool ratedShow = false;
+    public static bool ratedShow = false;
     public float timeToShowRateMe;
 
     void Start()

@@ -8,8 +8,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// A fresh run of the start: new save folder, engine reset, static events of the last run let go,
-/// then the first scene. Lines are typed commands; Show returns what `show` prints.
+/// A fresh run of the start: new save folder, engine reset, static events and the rate-me flag of
+/// the last run let go, then the first scene. Lines are typed commands; Show returns what `show` prints.
 /// </summary>
 public class Play : IDisposable
 {
@@ -29,6 +29,7 @@ public class Play : IDisposable
 				if (typeof(Delegate).IsAssignableFrom(field.FieldType) && !field.IsLiteral && !field.IsInitOnly) field.SetValue(null, null);
 			}
 		}
+		MainMenuController.ratedShow = false;
 		Console.SetOut(output);
 		Scenes.Start();
 		Run(lines);

@@ -24,6 +24,7 @@ namespace UnityEngine
 		static int pendingScene = -1;
 		internal static Scene activeScene = new Scene { name = "", buildIndex = -1 };
 		internal static int frameCount;
+		static double scaledTime, realTime;
 
 		class Routine
 		{
@@ -57,6 +58,7 @@ namespace UnityEngine
 			quit = false;
 			Time.timeScale = 1f;
 			Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0f;
+			scaledTime = realTime = 0;
 			SceneManager.ClearHandlers();
 			PlayerPrefs.Forget();
 			Random.InitState(0);
@@ -66,8 +68,10 @@ namespace UnityEngine
 		{
 			frameCount++;
 			Time.deltaTime = frameTime * Time.timeScale;
-			Time.time += Time.deltaTime;
-			Time.realtimeSinceStartup += frameTime;
+			scaledTime += Time.deltaTime;
+			realTime += frameTime;
+			Time.time = (float)scaledTime;
+			Time.realtimeSinceStartup = (float)realTime;
 
 			foreach (MonoBehaviour behaviour in Live())
 			{
