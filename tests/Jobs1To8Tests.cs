@@ -270,6 +270,24 @@ public class Jobs1To8Tests
 	// ------------------------------------------------------------------ rules
 
 	[Fact]
+	public void ResultsShowInterstitialsUntilAVideoIsDueAndBannersOnlyWhilePlaying()
+	{
+		using (Play play = Level(1, "wait 61"))
+		{
+			for (int round = 1; round <= 3; round++)
+			{
+				Assert.Contains("image Main Camera/NativeBanner(Clone)/image: blank.png", play.Show());
+				Shots(play, 5, "shoot Up goal");
+				Assert.DoesNotContain("NativeBanner", play.Show());
+				Assert.Equal(round == 3, AdsCounter.instance.CheckIfShouldPlayVideo());
+				play.Run("call LevelsController.RetryLevel", "wait 1");
+			}
+			Shots(play, 5, "shoot Up goal");
+			Assert.False(AdsCounter.instance.CheckIfShouldPlayVideo());
+		}
+	}
+
+	[Fact]
 	public void EnergyGainClampsAtMaxOnlyFromBelowAndOverdoseIsUncapped()
 	{
 		using (Play play = Play.ToMenu("call Cheats.Consume1Energy", "call Cheats.Consume1Energy", "call Cheats.Give3Energy"))
