@@ -7,12 +7,11 @@ namespace FenbeTec
 	/// Hands login, saved game and achievement calls to the active PlatformServicesPacket, which
 	/// IdentityServicesManagerSwitcher picks.
 	/// </summary>
-	public class IdentityServicesManager : Singleton<IdentityServicesManager>, IIdentityLogin, IPersistentGame, IAchievements {
+	public class IdentityServicesManager : Singleton<IdentityServicesManager>, IAchievements {
 
 		public PlatformServicesPacket services;
 
 		public event Action<RequestResult> OnLogIn = delegate { };
-		public event Action<LoginStatus> OnConnectionChange = delegate { };
 		public event Action<object, RequestResult> OnGameLoad = delegate { };
 		public event Action<RequestResult> OnGameSave = delegate { };
 
@@ -28,14 +27,12 @@ namespace FenbeTec
 			if (services.login != null)
 			{
 				services.login.OnLogIn -= HandleLogIn;
-				services.login.OnConnectionChange -= HandleConnectionChange;
 				services.storage.OnGameLoad -= HandleGameLoad;
 				services.storage.OnGameSave -= HandleGameSave;
 			}
 			services = packet;
 			services.login.Initialize();
 			services.login.OnLogIn += HandleLogIn;
-			services.login.OnConnectionChange += HandleConnectionChange;
 			services.storage.OnGameLoad += HandleGameLoad;
 			services.storage.OnGameSave += HandleGameSave;
 		}
@@ -58,11 +55,6 @@ namespace FenbeTec
 		public void Save<T>(T data)
 		{
 			services.storage.Save<T>(data);
-		}
-
-		public void ShowSavedGames()
-		{
-			services.storage.ShowSavedGames();
 		}
 
 		/// <summary>
@@ -95,11 +87,6 @@ namespace FenbeTec
 		void HandleLogIn(RequestResult result)
 		{
 			OnLogIn(result);
-		}
-
-		void HandleConnectionChange(LoginStatus status)
-		{
-			OnConnectionChange(status);
 		}
 
 		void HandleGameLoad(object game, RequestResult result)

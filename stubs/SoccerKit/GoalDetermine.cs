@@ -6,16 +6,16 @@ public class GoalDetermine : MonoBehaviour
 	public static GoalDetermine share;
 	public static event GoalEvent EventFinishShoot;
 
-	public Area lastPoleHit = Area.None;
-
 	void Awake()
 	{
 		share = this;
 	}
 
+	/// <summary>
+	/// The ball bounces off a post; the shot goes on until it ends.
+	/// </summary>
 	public void hitPole(Area area, Vector3 point)
 	{
-		lastPoleHit = area;
 	}
 
 	internal void FinishShoot(bool isGoal, Area area)

@@ -8,7 +8,6 @@ public class ShootAI : MonoBehaviour
 
 	public GameObject player;
 	public float _zVelocity;
-	public bool touchEnabled = true;
 	public bool waitForAnimationForEnableTouch;
 	public bool willBeShootByUser = true;
 	public bool changeToRivalSkin;
@@ -18,14 +17,15 @@ public class ShootAI : MonoBehaviour
 		shareAI = this;
 	}
 
+	/// <summary>
+	/// The host's swipe is the input here, so touch needs no switching.
+	/// </summary>
 	public void disableTouch()
 	{
-		touchEnabled = false;
 	}
 
 	public void enableTouch()
 	{
-		touchEnabled = true;
 	}
 
 	/// <summary>

@@ -1,11 +1,10 @@
-// Stand-in for the soccer kit's sound effects player: keeps the SFX switch and the last sound.
+// Stand-in for the soccer kit's sound effects player: keeps the SFX switch; plays nothing.
 using UnityEngine;
 
 public class SoundManager : MonoBehaviour
 {
 	public static SoundManager share;
 	public bool IsSFXOn = true;
-	public SOUND_NAME lastPlayed = SOUND_NAME.None;
 
 	void Awake()
 	{
@@ -14,9 +13,5 @@ public class SoundManager : MonoBehaviour
 
 	public void playSoundSFX(SOUND_NAME soundName)
 	{
-		if (IsSFXOn)
-		{
-			lastPlayed = soundName;
-		}
 	}
 }

@@ -147,7 +147,6 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public float mass = 1f;
 		public Vector3 velocity;
 
 		/// <summary>
@@ -159,7 +158,7 @@ namespace UnityEngine
 			Vector3 away = transform.position - (explosionPosition - Vector3.up * upwardsModifier);
 			float distance = Vector3.Distance(transform.position, explosionPosition);
 			if (distance > explosionRadius) return;
-			velocity = velocity + away.normalized * (explosionForce * (1f - distance / explosionRadius) / mass);
+			velocity = velocity + away.normalized * (explosionForce * (1f - distance / explosionRadius));
 		}
 	}
 
@@ -189,7 +188,6 @@ namespace UnityEngine.Audio
 
 		public bool SetFloat(string name, float value) { values[name] = value; return true; }
 		public bool ClearFloat(string name) { return values.Remove(name); }
-		public bool GetFloat(string name, out float value) { return values.TryGetValue(name, out value); }
 	}
 }
 
@@ -215,14 +213,11 @@ namespace UnityEngine.Events
 			}
 			return copy;
 		}
-
-		public void RemoveAllListeners() { listeners.Clear(); }
 	}
 
 	public class UnityEvent : UnityEventBase
 	{
 		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction call) { listeners.Remove(call); }
 
 		public void Invoke()
 		{

@@ -80,10 +80,8 @@ namespace UnityEngine
 		static void Set(string key, object value) { Values[key] = value; Save(); }
 
 		public static int GetInt(string key, int defaultValue = 0) { object v = Get(key); return v is long || v is int ? Convert.ToInt32(v) : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0f) { object v = Get(key); return v is double || v is float ? Convert.ToSingle(v) : defaultValue; }
 		public static string GetString(string key, string defaultValue = "") { object v = Get(key); return v is string ? (string)v : defaultValue; }
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, (double)value); }
 		public static void SetString(string key, string value) { Set(key, value); }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { Values.Remove(key); Save(); }

@@ -97,7 +97,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return ownTransform; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return selfActive; } }
 
 		public bool activeInHierarchy
@@ -291,8 +290,6 @@ namespace UnityEngine
 		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-
-		public int childCount { get { return children.Count; } }
 
 		public void SetParent(Transform newParent, bool worldPositionStays = true)
 		{
