@@ -1268,6 +1268,7 @@ public class LevelsController : MonoBehaviour
 					// 3 it is 4 / 5 - 1 = -1.
 					int save = ((currentSceneIndex + 2) - 1) / 5 - 1;
 					PlayerController.playerController.actualTournamentPlaying = save;
+					PlayerController.playerController.levelCurrentScore[currentSceneIndex] = 0;
 					Application.LoadLevel(currentSceneIndex + 2);					
 				}
 				else

@@ -189,6 +189,7 @@ public class PlayerDataManager : Singleton<PlayerDataManager>
 
         player.teamPlayer = data.teamPlayer;
         player.teamsPurchased = new List<TeamNames>(data.teamPurchased);
+        LevelLibrary.instance.ScrambleTournamentMaps();
 
         MusicSoundManager.instance.MuteMusic = data.muteMusic;
         MusicSoundManager.instance.MuteFXSound = data.muteFXSound;

@@ -26,6 +26,8 @@ public class RechargeTimeManager : MonoBehaviour
     public double energyAccumulator;
 
     private float lastRealtime;
+    // A gain made with no listener yet (the save loads before the level map opens) waits for one.
+    private int unshownGain;
 
     void Awake()
     {
@@ -47,6 +49,11 @@ public class RechargeTimeManager : MonoBehaviour
     {
         Recharge(Time.realtimeSinceStartup - lastRealtime);
         lastRealtime = Time.realtimeSinceStartup;
+        if (unshownGain > 0 && OnRecharge != null)
+        {
+            OnRecharge(unshownGain);
+            unshownGain = 0;
+        }
     }
 
     /// <summary>
@@ -74,10 +81,7 @@ public class RechargeTimeManager : MonoBehaviour
             energyAccumulator -= units * secondsPerEnergy;
             int before = ResourcesManager.Energy;
             ResourcesManager.Energy = Math.Min(before + units, ResourcesManager.MaxEnergy);
-            if (OnRecharge != null)
-            {
-                OnRecharge(ResourcesManager.Energy - before);
-            }
+            unshownGain += ResourcesManager.Energy - before;
         }
     }
 

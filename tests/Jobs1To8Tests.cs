@@ -147,6 +147,8 @@ public class Jobs1To8Tests
 			string map = play.Show();
 			Assert.Contains("image Canvas/Levels/Level1: PerfectLevelSprite", map);
 			Assert.Contains("image Canvas/Levels/Level2: NormalLevelSprite", map);
+			play.Run("call MainMenuController.ChooseLevel 1", "call MainMenuController.PlayButton", "wait 1");
+			Assert.Contains("text Canvas/scoreText: 0", play.Show());
 		}
 	}
 

@@ -99,7 +99,7 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void BoughtTeamIsSelectedFirstInEveryBracketAndWearsItsKit()
+	public void BoughtTeamIsSelectedFirstInEveryBracketAndWearsItsKitInTheNextRunToo()
 	{
 		using (Play play = Play.ToMenu("call MainMenuController.ShowEquipment", "call Cheats.Give1000Coins", "call Cheats.Give1000Coins", "call grid/TeamButton(Clone)[2]/Button.OnPointerClick"))
 		{
@@ -117,6 +117,10 @@ public class MenuJobsTests
 				Assert.Equal(TeamNames.Arsenal, map.finalists[0]);
 				Assert.Equal(map.firstRound.Count, map.firstRound.Distinct().Count());
 			}
+			Assert.Equal("ArsenalKit", LevelLibrary.instance.playerMat.mainTexture.name);
+			Play.Restart();
+			play.Run("call IdentityServicesPickerPanel.OnGuestClick", "wait 0.1");
+			Assert.All(LevelLibrary.instance.TournamentMapList, map => Assert.Equal(TeamNames.Arsenal, map.firstRound[0]));
 			Assert.Equal("ArsenalKit", LevelLibrary.instance.playerMat.mainTexture.name);
 		}
 	}

@@ -21,6 +21,16 @@ public class Play : IDisposable
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N")));
 		Environment.SetEnvironmentVariable("GAMECENTER_SIGNED_IN", null);
+		Console.SetOut(output);
+		Restart();
+		Run(lines);
+	}
+
+	/// <summary>
+	/// The game is closed and started again on the same save folder.
+	/// </summary>
+	public static void Restart()
+	{
 		Engine.Reset();
 		foreach (Type type in typeof(Shoot).Assembly.GetTypes())
 		{
@@ -30,9 +40,7 @@ public class Play : IDisposable
 			}
 		}
 		MainMenuController.ratedShow = false;
-		Console.SetOut(output);
 		Scenes.Start();
-		Run(lines);
 	}
 
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using FenbeTec;
 using UnityEngine;
 using Xunit;
@@ -16,23 +15,6 @@ public class PlayerServicesTests
 	static readonly string[] Guest = { "call IdentityServicesPickerPanel.OnGuestClick", "wait 0.1" };
 	static readonly string[] GameCenter = { "call IdentityServicesPickerPanel.OnAuthenticatedClick", "wait 12" };
 	static readonly string[] ToMenu = { "call PlayerController.InitialPlayButton", "call selectionMenuGUIController.GoHistoryMode" };
-
-	/// <summary>
-	/// The game is closed and started again on the same save folder: what Play does, but the folder
-	/// is kept; output still goes to the open Play.
-	/// </summary>
-	static void Restart()
-	{
-		Engine.Reset();
-		foreach (Type type in typeof(Shoot).Assembly.GetTypes())
-		{
-			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-			{
-				if (typeof(Delegate).IsAssignableFrom(field.FieldType) && !field.IsLiteral && !field.IsInitOnly) field.SetValue(null, null);
-			}
-		}
-		Scenes.Start();
-	}
 
 	static string[] Times(int count, params string[] lines)
 	{
@@ -85,7 +67,7 @@ public class PlayerServicesTests
 			play.Run(ToMenu);
 			play.Run("call Cheats.UnlockNextLevel", "call Cheats.Give10OfEachPowerUp", "call Cheats.SaveGame");
 			Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "GameCenter", "PlayerData")));
-			Restart();
+			Play.Restart();
 			play.Run("call IdentityServicesPickerPanel.OnAuthenticatedClick", "wait 1");
 			Assert.Contains("scene InitialScene", play.Show());
 			Assert.Equal(2, PlayerController.playerController.levelCount);
@@ -94,13 +76,22 @@ public class PlayerServicesTests
 	}
 
 	[Fact]
-	public void Job20_EnergyComesBackAfterFiveMinutesShownAsPlusOne()
+	public void Job20_EnergyComesBackAfterFiveMinutesShownAsPlusOneAndClosedTimeAsPlusN()
 	{
 		using (Play play = Play.ToMenu("call Cheats.Consume1Energy", "wait 310"))
 		{
 			string shown = play.Show();
 			Assert.Contains("text Canvas/energyAnim/Text: +1", shown);
 			Assert.Contains("Energy 10/10", shown);
+			play.Run(Times(4, "call Cheats.Consume1Energy"));
+			play.Run("call Cheats.SaveGame");
+			CloseFor(650);
+			Play.Restart();
+			play.Run(Guest);
+			play.Run(ToMenu);
+			shown = play.Show();
+			Assert.Contains("text Canvas/energyAnim/Text: +2", shown);
+			Assert.Contains("Energy 8/10", shown);
 		}
 	}
 
@@ -293,7 +284,7 @@ public class PlayerServicesTests
 			Assert.Equal(PlayerDataManager.ResultCodeEmpty, code);
 			play.Run(ToMenu);
 			play.Run("call Cheats.UnlockNextLevel", "call Cheats.GiveRouletteCount", "call Cheats.SaveGame");
-			Restart();
+			Play.Restart();
 			play.Run(Guest);
 			Assert.Contains("scene InitialScene", play.Show());
 			Assert.Equal(2, PlayerController.playerController.levelCount);
@@ -313,16 +304,11 @@ public class PlayerServicesTests
 	}
 
 	[Fact]
-	public void RechargeCountsClosedTimeAtOnePerFiveMinutesUpToMax()
+	public void ClosedTimeRechargeStopsAtMax()
 	{
 		using (Play play = Play.ToMenu(Times(4, "call Cheats.Consume1Energy")))
 		{
 			play.Run("call Cheats.SaveGame");
-			CloseFor(650);
-			Restart();
-			play.Run(Guest);
-			play.Run(ToMenu);
-			Assert.Contains("Energy 8/10", play.Show());
 			CloseFor(3000);
 			play.Run("call Cheats.LoadGame");
 			string shown = play.Show();
