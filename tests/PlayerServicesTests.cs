@@ -129,7 +129,9 @@ public class PlayerServicesTests
 			Assert.Equal(new[] { "Admob", "PriledexNative", "Foo", "StartApp", "MobFox", "Facebook" }, texts.Where(t => t.StartsWith("Show Interstitial")).Select(t => t.Substring(20)));
 			Assert.Equal(6, texts.Count(t => t.StartsWith("Show Banner")));
 			Assert.Equal(3, texts.Count(t => t.StartsWith("Show Rewarded Video")));
-			Assert.Contains("Ad completed", After(play, "call InterstitialsButtonPanel/Button(Clone)[0]/Button.OnPointerClick"));
+			foreach (int i in new[] { 0, 3, 4, 5 }) Assert.Contains("Ad completed", After(play, "call InterstitialsButtonPanel/Button(Clone)[" + i + "]/Button.OnPointerClick"));
+			string banners = After(play, "call BannersButtonPanel/Button(Clone)[6]/Button.OnPointerClick", "call BannersButtonPanel/Button(Clone)[8]/Button.OnPointerClick", "call BannersButtonPanel/Button(Clone)[10]/Button.OnPointerClick");
+			Assert.Matches("StartApp banner(.|\\n)*MobFox banner(.|\\n)*Facebook banner", banners);
 			AdsManagerTest test = UnityEngine.Object.FindObjectOfType<AdsManagerTest>();
 			Assert.False(test.showVideoLed.enabled || test.showInterstitialLed.enabled || test.showRewardedVideoLed.enabled);
 			play.Run("call AdsManagerTest.OnEnableAdsFreeClick");

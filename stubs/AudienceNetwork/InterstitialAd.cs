@@ -1,8 +1,48 @@
-// Stand-in for the Audience Network (Facebook) interstitial: its calls sit behind
-// UNITY_ANDROID/UNITY_IOS, so off those platforms only the type is used.
+// Stand-in for the Audience Network (Facebook) SDK: an ad loads at once (did-load), a shown
+// interstitial closes at once (did-close); banners only log.
+using UnityEngine;
+
 namespace AudienceNetwork
 {
 	public class InterstitialAd
 	{
+		public event FBInterstitialAdBridgeCallback InterstitialAdDidLoad;
+		public event FBInterstitialAdBridgeCallback InterstitialAdDidClose;
+		public event FBInterstitialAdBridgeErrorCallback InterstitialAdDidFailWithError;
+
+		readonly string placementId;
+
+		public InterstitialAd(string placementId) { this.placementId = placementId; }
+
+		public void Register(GameObject gameObject) { }
+
+		public void LoadAd()
+		{
+			if (InterstitialAdDidLoad != null) InterstitialAdDidLoad();
+		}
+
+		public void Show()
+		{
+			Debug.Log("Facebook interstitial " + placementId);
+			if (InterstitialAdDidClose != null) InterstitialAdDidClose();
+		}
+	}
+
+	public class AdView
+	{
+		readonly string placementId;
+		readonly AdSize size;
+
+		public AdView(string placementId, AdSize size)
+		{
+			this.placementId = placementId;
+			this.size = size;
+		}
+
+		public void Register(GameObject gameObject) { }
+
+		public void LoadAd() { Debug.Log("Facebook banner " + placementId + " " + size); }
+
+		public void Dispose() { Debug.Log("Facebook banner removed"); }
 	}
 }

@@ -1,4 +1,5 @@
-// Stand-in for the MobFox plug-in: showing a banner or an interstitial only logs.
+// Stand-in for the MobFox plug-in: a banner only logs; a shown interstitial closes at once, its
+// close callback (InterstitialAdDidClose) sent by name to this object.
 using UnityEngine;
 
 public class MobFox : MonoBehaviour
@@ -8,5 +9,9 @@ public class MobFox : MonoBehaviour
 
 	public void ShowMobFoxBanner() { Debug.Log("MobFox banner " + MobFoxBannerInventoryHash); }
 
-	public void ShowMobFoxInterstitial() { Debug.Log("MobFox interstitial " + MobFoxInterstitialInventoryHash); }
+	public void ShowMobFoxInterstitial()
+	{
+		Debug.Log("MobFox interstitial " + MobFoxInterstitialInventoryHash);
+		SendMessage("InterstitialAdDidClose");
+	}
 }

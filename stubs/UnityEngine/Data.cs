@@ -15,7 +15,7 @@ namespace UnityEngine
 {
 	public static class Application
 	{
-		public static bool isMobilePlatform { get { return false; } }
+		public static bool isMobilePlatform { get { return true; } }
 		public static bool isEditor { get { return false; } }
 		public static string loadedLevelName { get { return SceneManager.GetActiveScene().name; } }
 
