@@ -37,7 +37,7 @@ public static class Commands
 		{
 			Engine.LogException(e.InnerException);
 		}
-		catch (Exception e) when (e is IndexOutOfRangeException || e is ArgumentException || e is FormatException)
+		catch (Exception e) when (e is IndexOutOfRangeException || e is ArgumentException || e is FormatException || e is InvalidOperationException)
 		{
 			Console.WriteLine("Cannot run: " + line);
 		}
@@ -60,7 +60,9 @@ public static class Commands
 	}
 
 	/// <summary>
-	/// [object path/]Component.Method: the public method of the one active component that fits.
+	/// [object path/]Component.Method: the public method of the one active component that fits, as
+	/// a click of the scene's buttons wired to it, so refused when none of them can be clicked. The
+	/// billing listener's handlers are the billing plug-in's alone.
 	/// </summary>
 	static void Call(string target, string argument)
 	{
@@ -76,6 +78,19 @@ public static class Commands
 			Console.WriteLine(found.Count == 0 ? "No active " + path : "Several hold " + typeName + ": " + string.Join(", ", found.Select(PathOf)));
 			return;
 		}
+		object component = method.IsStatic ? null : found[0].GetComponent(type);
+		if (component is SIS.IAPListener && method.Name.StartsWith("Handle") && method.Name.EndsWith("Purchase"))
+		{
+			Console.WriteLine("Only the billing plug-in calls " + typeName + "." + method.Name);
+			return;
+		}
+		Button[] wired = SceneManager.GetActiveScene().GetRootGameObjects().SelectMany(go => go.GetComponentsInChildren<Button>(true))
+			.Where(b => Enumerable.Range(0, b.onClick.GetPersistentEventCount()).Any(i => ReferenceEquals(b.onClick.GetPersistentTarget(i), component) && b.onClick.GetPersistentMethodName(i) == method.Name)).ToArray();
+		if (wired.Length > 0 && !wired.Any(b => b.gameObject.activeInHierarchy && b.enabled && b.interactable))
+		{
+			Console.WriteLine("Cannot click " + PathOf(wired.OrderBy(b => !b.gameObject.activeInHierarchy).First().gameObject));
+			return;
+		}
 		object[] args = null;
 		if (method.GetParameters().Length == 1)
 		{
@@ -84,7 +99,7 @@ public static class Commands
 			else if (parameter.IsEnum) args = new[] { Enum.Parse(parameter, argument) };
 			else args = new[] { Convert.ChangeType(argument, parameter, CultureInfo.InvariantCulture) };
 		}
-		method.Invoke(method.IsStatic ? null : found[0].GetComponent(type), args);
+		method.Invoke(component, args);
 	}
 
 	/// <summary>

@@ -47,7 +47,8 @@ public class Jobs1To8Tests
 			saved.coins = 4321;
 			saved.levelCount = 3;
 			PlayerPrefs.SetString("PlayerData", JsonUtility.ToJson(saved));
-			play.Run("call IdentityServicesPickerPanel.OnGuestClick", "wait 0.1");
+			play.Run("call NoSuch.Thing", "call IdentityServicesPickerPanel.OnGuestClick", "wait 0.1");
+			Assert.Contains("Cannot run: call NoSuch.Thing", play.Output);
 			Assert.Contains("scene InitialScene", play.Show());
 			Assert.True(IdentityServicesManager.Instance.IsGuest);
 			Assert.Equal(4321, ResourcesManager.Coins);
@@ -102,6 +103,9 @@ public class Jobs1To8Tests
 			Assert.Contains("text Canvas/PlayLevelPanel/OneStarScoreText: 200", map);
 			Assert.Contains("text Canvas/PlayLevelPanel/ThreeStarsCoinsText: 150", map);
 			Assert.Contains("image Canvas/PlayLevelPanel/PlayButtonBlocked: MainLockedButtonSprite", map);
+			play.Run("call MainMenuController.PlayButton", "wait 1");
+			Assert.Contains("Cannot click Canvas/PlayLevelPanel/PlayButtonBlocked", play.Output);
+			Assert.Contains("scene MenuScene", play.Show());
 			play.Run("call MainMenuController.ChooseLevel 5");
 			string tournament = play.Show();
 			Assert.Contains("panel Canvas/TournamentPanel", tournament);
@@ -161,10 +165,12 @@ public class Jobs1To8Tests
 			play.Run("call LevelsController.OnclickDiscountSpecialShoots");
 			Assert.Equal(9, P.specialShoots);
 			Assert.Equal(50f * increment, ShootAI.shareAI._zVelocity);
-			play.Run("shoot Up goal", "wait 1.5", "call LevelsController.OnclickDiscountSpecialSmallShoot", "wait 0.7");
+			play.Run("shoot Up goal", "wait 1.5", "call LevelsController.OnclickDiscountSpecialSmallShoot");
+			Assert.Equal(10, P.specialSmallShoots);
+			play.Run("call LevelsController.ShowPause", "call LevelsController.HidePause", "call LevelsController.OnclickDiscountSpecialSmallShoot", "wait 0.7");
 			Assert.Equal(9, P.specialSmallShoots);
 			Assert.Equal(0.03f / increment, L.ball.transform.localScale.x, 4);
-			play.Run("shoot Up goal", "wait 1.5", "call LevelsController.OnDiscountSpecialBigShoot", "wait 0.7");
+			play.Run("shoot Up goal", "wait 1.5", "call LevelsController.ShowPause", "call LevelsController.HidePause", "call LevelsController.OnDiscountSpecialBigShoot", "wait 0.7");
 			Assert.Equal(0.055f * increment, L.ball.transform.localScale.x, 4);
 			string shown = play.Show();
 			Assert.Contains("text Canvas/superShootsText: 9", shown);

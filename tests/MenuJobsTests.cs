@@ -87,10 +87,10 @@ public class MenuJobsTests
 	{
 		using (Play play = Play.ToMenu("call MainMenuController.ShowUpgrade"))
 		{
-			play.Run(Times(10, "call Cheats.Give100Cash"));
-			play.Run("call UpgradesController.upgradeMoreShoots", "call UpgradesController.upgradePotency", "wait 0.1");
+			play.Run(Times(15, "call Cheats.Give100Cash"));
+			play.Run("call UpgradesController.upgradeMoreShoots", "call UpgradesController.upgradeMoreShoots", "call UpgradesController.upgradePotency", "wait 0.1");
 			Assert.Contains("text Canvas/UpgradePanel/Upgrades/moreShootsButtons/Text: Bought", play.Show());
-			Assert.Equal(10, ResourcesManager.Cash);
+			Assert.Equal(510, ResourcesManager.Cash);
 			Assert.True(UpgradeManager.upgradeManager.upgradeMoreShoots);
 			Assert.All(PlayerController.playerController.LevelShoots, shots => Assert.Equal(6, shots));
 			play.Run(Level(1));
@@ -137,6 +137,8 @@ public class MenuJobsTests
 			string shown = play.Show();
 			Assert.Contains("Grid/MissionPanel(Clone)/quantityText: 1/10", shown);
 			Assert.Contains("Grid/MissionPanel(Clone)/singularDescriptionText: Score in a corner", shown);
+			play.Run("call Grid/MissionPanel(Clone)[0]/MissionPanelScript.ReclaimMissionReward");
+			Assert.Equal(10, ResourcesManager.Cash);
 			play.Run("call Grid/MissionPanel(Clone)[6]/MissionPanelScript.ReclaimMissionReward", "call MainMenuController.ExitMissions");
 			Assert.Equal(15, ResourcesManager.Cash);
 			Assert.True(MissionsController.instance.missionList[6].reclaimed);
@@ -161,6 +163,8 @@ public class MenuJobsTests
 				paid += ResourcesManager.Cash - cash;
 			}
 			Assert.True(paid > 0);
+			play.Run("call RouletteController.Spin");
+			Assert.Contains("Cannot click Canvas/RoulettePanel/SpinButtonLocked", play.Output);
 			int before = ResourcesManager.Cash;
 			play.Run("call MainMenuController.GetMoreSpinCountWithCash", "call MainMenuController.GetMoreSpinCountWithVideo");
 			Assert.Equal(before - 2, ResourcesManager.Cash);
@@ -174,6 +178,7 @@ public class MenuJobsTests
 		using (Play play = Play.ToMenu(Level(1)))
 		{
 			play.Run("shoot CornerLeft goal", "wait 1.5", "shoot None miss", "wait 1.5", "call LevelsController.GotoMainMenu", "wait 0.1");
+			play.Run("call Cheats.ShowOrHide");
 			play.Run(Times(4, "call Cheats.UnlockNextLevel"));
 			play.Run(Level(5));
 			play.Run(Times(2, "call LevelsController.CheatChampionship", "call LevelsController.NextLevel", "wait 1"));
@@ -185,8 +190,8 @@ public class MenuJobsTests
 			Assert.Contains("text Canvas/StatsPanel/Stats/energyUsedText: 2", shown);
 			Assert.Contains("text Canvas/StatsPanel/Stats/trophiesText: 1", shown);
 			Assert.Contains("text Canvas/completeCountText:  11.11%", shown);
-			Assert.True(MainMenuController.mainMenuController.ThrophiesPartsimage[0].enabled);
-			Assert.False(MainMenuController.mainMenuController.ThrophiesPartsimage[1].enabled);
+			Assert.Contains("image Canvas/TrophiesPanel/TrophyPart0: TrophyPart0", shown);
+			Assert.DoesNotContain("TrophyPart1:", shown);
 		}
 	}
 

@@ -44,11 +44,11 @@ public class Play : IDisposable
 	}
 
 	/// <summary>
-	/// Starts as a guest and goes on to the menu of levels.
+	/// Starts as a guest and goes on to the menu of levels, its cheat buttons shown.
 	/// </summary>
 	public static Play ToMenu(params string[] lines)
 	{
-		Play play = new Play("call IdentityServicesPickerPanel.OnGuestClick", "wait 0.1", "call PlayerController.InitialPlayButton", "call selectionMenuGUIController.GoHistoryMode");
+		Play play = new Play("call IdentityServicesPickerPanel.OnGuestClick", "wait 0.1", "call PlayerController.InitialPlayButton", "call selectionMenuGUIController.GoHistoryMode", "call Cheats.ShowOrHide");
 		play.Run(lines);
 		return play;
 	}

@@ -14,7 +14,7 @@ public class PlayerServicesTests
 {
 	static readonly string[] Guest = { "call IdentityServicesPickerPanel.OnGuestClick", "wait 0.1" };
 	static readonly string[] GameCenter = { "call IdentityServicesPickerPanel.OnAuthenticatedClick", "wait 12" };
-	static readonly string[] ToMenu = { "call PlayerController.InitialPlayButton", "call selectionMenuGUIController.GoHistoryMode" };
+	static readonly string[] ToMenu = { "call PlayerController.InitialPlayButton", "call selectionMenuGUIController.GoHistoryMode", "call Cheats.ShowOrHide" };
 
 	static string[] Times(int count, params string[] lines)
 	{
@@ -129,6 +129,8 @@ public class PlayerServicesTests
 			Assert.Equal(new[] { "Admob", "PriledexNative", "Foo", "StartApp", "MobFox", "Facebook" }, texts.Where(t => t.StartsWith("Show Interstitial")).Select(t => t.Substring(20)));
 			Assert.Equal(6, texts.Count(t => t.StartsWith("Show Banner")));
 			Assert.Equal(3, texts.Count(t => t.StartsWith("Show Rewarded Video")));
+			play.Run("call InterstitialsButtonPanel/Button(Clone)[1]/Button.OnPointerClick", "call NativeInterstitial(Clone)/closeButton/Button.OnPointerClick");
+			Assert.Null(UnityEngine.Object.FindObjectOfType<NativeInterstitial>());
 			foreach (int i in new[] { 0, 3, 4, 5 }) Assert.Contains("Ad completed", After(play, "call InterstitialsButtonPanel/Button(Clone)[" + i + "]/Button.OnPointerClick"));
 			string banners = After(play, "call BannersButtonPanel/Button(Clone)[6]/Button.OnPointerClick", "call BannersButtonPanel/Button(Clone)[8]/Button.OnPointerClick", "call BannersButtonPanel/Button(Clone)[10]/Button.OnPointerClick");
 			Assert.Matches("StartApp banner(.|\\n)*MobFox banner(.|\\n)*Facebook banner", banners);
@@ -145,7 +147,7 @@ public class PlayerServicesTests
 	[Fact]
 	public void Job23_CheatsDoWhatTheirNamesSay()
 	{
-		using (Play play = Play.ToMenu("call Cheats.ShowOrHide", "call Cheats.ResetTo0Cash", "call Cheats.Give100Cash", "call Cheats.Give1000Coins",
+		using (Play play = Play.ToMenu("call Cheats.ResetTo0Cash", "call Cheats.Give100Cash", "call Cheats.Give1000Coins",
 			"call Cheats.Consume1Energy", "call Cheats.Consume1Energy", "call Cheats.Give3Energy", "call Cheats.UnlockNextLevel", "call Cheats.GiveRouletteCount",
 			"call Cheats.Give10OfEachPowerUp", "call Cheats.EnableAds false"))
 		{
@@ -210,7 +212,7 @@ public class PlayerServicesTests
 			float y = trophy.eulerAngles.y;
 			play.Run("wait 0.1");
 			Assert.Equal(y + 10f, trophy.eulerAngles.y, 2);
-			play.Run("call MainMenuController.ShowEnergyShop", "call energy_pack_1/ShopItemStatus.EnableLoadingPanel");
+			play.Run("call PriledexUtils.ShowLoadingPanel true");
 			Assert.Contains("text LoadingCanvas/LoadingPanel/Text: Loading", play.Show());
 			Transform spinner = GameObject.Find("Spinner").transform;
 			float z = spinner.eulerAngles.z;

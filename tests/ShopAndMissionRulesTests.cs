@@ -53,16 +53,14 @@ public class ShopAndMissionRulesTests
 	{
 		try
 		{
-			using (Play play = SignedInToMenu("call MainMenuController.ShowCoinsShop", "call coins_pack_1/ShopItemStatus.EnableLoadingPanel"))
+			using (Play play = SignedInToMenu("call MainMenuController.ShowCoinsShop", "wait 0.1", "call coins_pack_1/Button.OnPointerClick", "call ResourcesManager.HandleSuccessfulPurchase coins_pack_1"))
 			{
-				Assert.Contains("panel LoadingCanvas/LoadingPanel", Show(play));
-				play.Run("call IAPManager.PurchaseProduct coins_pack_1");
 				Assert.Contains("Payment declined", play.Output);
 				Assert.DoesNotContain("panel LoadingCanvas/LoadingPanel", Show(play));
 				Assert.Equal(1000, ResourcesManager.Coins);
 				Assert.False(SIS.DBManager.isPurchased("coins_pack_1"));
 				Store.AnswerPaid(true);
-				play.Run("call coins_pack_1/ShopItemStatus.EnableLoadingPanel", "call IAPManager.PurchaseProduct coins_pack_1");
+				play.Run("call coins_pack_1/Button.OnPointerClick");
 				play.Run("call IAPManager.PurchaseProduct cash_pack_1", "call IAPManager.PurchaseProduct energy_pack_1");
 				Assert.DoesNotContain("panel LoadingCanvas/LoadingPanel", Show(play));
 				Assert.Equal(6000, ResourcesManager.Coins);
@@ -138,6 +136,8 @@ public class ShopAndMissionRulesTests
 			Assert.Contains("coins_pack_1" + Block, shown);
 			Assert.DoesNotContain("coins_pack_1/BlockPanel/Lock", shown);
 			Assert.DoesNotContain("free_coins" + Block, shown);
+			guest.Run("call coins_pack_1/Button.OnPointerClick");
+			Assert.DoesNotContain("Payment declined", guest.Output);
 		}
 		using (Play player = SignedInToMenu("call MainMenuController.ShowCoinsShop", "wait 0.1"))
 		{

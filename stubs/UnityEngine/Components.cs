@@ -200,6 +200,13 @@ namespace UnityEngine.Events
 	{
 		protected readonly List<Delegate> listeners = new List<Delegate>();
 
+		// The listeners the start adds stand for the inspector's persistent ones.
+		public int GetPersistentEventCount() { return listeners.Count; }
+
+		public Object GetPersistentTarget(int index) { return listeners[index].Target as Object; }
+
+		public string GetPersistentMethodName(int index) { return listeners[index].Method.Name; }
+
 		/// <summary>
 		/// Instantiate's copy: listeners on objects inside the copied hierarchy move to the copies.
 		/// </summary>

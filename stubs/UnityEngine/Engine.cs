@@ -413,6 +413,11 @@ namespace UnityEngine.SceneManagement
 	{
 		public string name;
 		public int buildIndex;
+
+		public GameObject[] GetRootGameObjects()
+		{
+			return new List<GameObject>(Engine.Objects()).FindAll(go => go.transform.parent == null && !go.prefab).ToArray();
+		}
 	}
 
 	public enum LoadSceneMode { Single, Additive }
