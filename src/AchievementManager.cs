@@ -28,11 +28,11 @@ public class AchievementManager : MonoBehaviour {
 	/// </summary>
 	void UpdateGoalsAchievements (int value) {
 		string[] goalstAchievementIds = new string[5] {
-			"ACHIEVEMENT_ID_10_GOALS", // 10 goals
-			"ACHIEVEMENT_ID_50_GOALS", // 50 goals
-			"ACHIEVEMENT_ID_100_GOALS", // 100 goals
-			"ACHIEVEMENT_ID_500_GOALS", // 500 goals
-			"ACHIEVEMENT_ID_1000_GOALS" // 1000 goals
+			AchievementIds.tenGoals, // 10 goals
+			AchievementIds.fiftyGoals, // 50 goals
+			AchievementIds.oneHundredGoals, // 100 goals
+			AchievementIds.fiveHundredGoals, // 500 goals
+			AchievementIds.oneThousandGoals // 1000 goals
 		};
 		// Each limit pairs with the identifier at the same index, so both arrays must stay the
 		// same length and order.
@@ -46,7 +46,7 @@ public class AchievementManager : MonoBehaviour {
 		// Only the exact value 1 unlocks this, so a total that jumps past 1 never triggers it.
 		if (value == 1) {
 			//First goal achievement
-			Singleton<IdentityServicesManager>.Instance.UnlockAchievement("ACHIEVEMENT_ID_FIRST_GOAL");
+			Singleton<IdentityServicesManager>.Instance.UnlockAchievement(AchievementIds.firstGoal);
 		}
 
 		for (int i = 0; i < goalstAchievementIds.Length; i++) {

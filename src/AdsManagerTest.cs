@@ -44,8 +44,8 @@ public class AdsManagerTest : MonoBehaviour
 
     public void OnInitializeClick()
     {
-        // Each click adds another handler, so repeated clicks rebuild the panels once for every
-        // subscription made.
+        // Removed before it is added, so repeated clicks rebuild the panels once.
+        Singleton<AdsManager>.Instance.OnInitialize -= OnInitialized;
         Singleton<AdsManager>.Instance.OnInitialize += OnInitialized;
         Singleton<AdsManager>.Instance.Initialize();
     }

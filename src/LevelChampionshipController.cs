@@ -31,13 +31,13 @@ public class LevelChampionshipController : MonoBehaviour {
 
 	//Se verifica que ha ganado el usuario y se guarda la información
 	void VerifyIfYouWinTournament(){
-		// Checked before the win increments, so "Winner" needs five earlier wins plus this one;
-		// the next check then overwrites the text with "You Win".
-		if (championshipController.shootsGoalYou > championshipController.shootsOpponentGoal && PlayerController.playerController.TournamentWinCount [currentSceneIndex] == 5) {
+		// Checked before the win increments, so "Winner" needs four earlier wins plus this one.
+		if (championshipController.shootsGoalYou > championshipController.shootsOpponentGoal && PlayerController.playerController.TournamentWinCount [currentSceneIndex] == 4) {
 			WinLoseText.text = "Winner";
 			PlayerController.playerController.levelCount ++;
+			PlayerController.playerController.TournamentWinCount [currentSceneIndex]++;
 		}
-		if (championshipController.shootsGoalYou > championshipController.shootsOpponentGoal) {
+		else if (championshipController.shootsGoalYou > championshipController.shootsOpponentGoal) {
 			WinLoseText.text = "You Win";
 			PlayerController.playerController.TournamentWinCount [currentSceneIndex]++;
 		} else if (championshipController.shootsOpponentGoal > championshipController.shootsGoalYou) {
@@ -60,11 +60,10 @@ public class LevelChampionshipController : MonoBehaviour {
 	}
 	//IR al siguiente juego o reiniciar el mismo
 	public void NextGame () {
-		// Below five wins the same scene reloads; exactly five loads the next build index, and
-		// above five nothing loads.
+		// Below five wins the same scene reloads; five or more load the next build index.
 		if (PlayerController.playerController.TournamentWinCount [currentSceneIndex] < 5) {
 			Application.LoadLevel (currentSceneIndex);
-		} else if (PlayerController.playerController.TournamentWinCount [currentSceneIndex] == 5) {
+		} else if (PlayerController.playerController.TournamentWinCount [currentSceneIndex] >= 5) {
 			Application.LoadLevel (currentSceneIndex+1);
 		}
 	}

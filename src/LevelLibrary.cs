@@ -51,20 +51,18 @@ public class LevelLibrary : MonoBehaviour {
     }
 
     /// <summary>
-    /// Puts the player's team in slot 0 of every round of every map. The team that was first in the
-    /// first map takes the player's old slot, so no team is listed twice. The check only looks at
-    /// map 0, so nothing is swapped if that map already starts with the player.
+    /// Puts the player's team in slot 0 of every round of every map. The team that was first in
+    /// each map takes the player's old slot there, so no team is listed twice. The check only looks
+    /// at map 0, so nothing is swapped if that map already starts with the player.
     /// </summary>
     public void ScrambleTournamentMaps()
     {
-        // The team to swap in is read once from map 0 before any change and then used for every
-        // map.
         if (TournamentMapList[0].firstRound[0] != PlayerController.playerController.teamPlayer)
         {
-            TeamNames tempName = TournamentMapList[0].firstRound[0];
-
             foreach (TournamentMap map in TournamentMapList)
             {
+                // The team to swap in is read from this map's first round before any change.
+                TeamNames tempName = map.firstRound[0];
                 for (int i = 0; i < map.firstRound.Count; i++)
                 {
                     if (i == 0)

@@ -43,6 +43,10 @@ public class LocalizationUpdateComponentTextChampionship : MonoBehaviour
     {
         
         // Unassigned labels are skipped, so this prefab may wire only some of them.
+        if (championshipTittleText != null)
+        {
+            championshipTittleText.text = LocalizationText.GetText("Championship");
+        }
         if (pauseTittleText != null)
         {
             pauseTittleText.text = LocalizationText.GetText("PauseTittle");

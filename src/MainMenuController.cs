@@ -211,27 +211,27 @@ public class MainMenuController : MonoBehaviour
         }
         if (PlayerController.playerController.TournamentWinCount[2] >= 3)
         {
-            completeCountText.text = " 33.44%";
+            completeCountText.text = " 33.33%";
             ThrophiesPartsimage[2].enabled = true;
         }if (PlayerController.playerController.TournamentWinCount[3] >= 3)
         {
-            completeCountText.text = " 44.55%";
+            completeCountText.text = " 44.44%";
             ThrophiesPartsimage[3].enabled = true;
         }if (PlayerController.playerController.TournamentWinCount[4] >= 3)
         {
-            completeCountText.text = " 55.66%";
+            completeCountText.text = " 55.56%";
             ThrophiesPartsimage[4].enabled = true;
         }if (PlayerController.playerController.TournamentWinCount[5] >= 3)
         {
-            completeCountText.text = " 66.77%";
+            completeCountText.text = " 66.67%";
             ThrophiesPartsimage[5].enabled = true;
         }if (PlayerController.playerController.TournamentWinCount[6] >= 3)
         {
-            completeCountText.text = " 77.88%";
+            completeCountText.text = " 77.78%";
             ThrophiesPartsimage[6].enabled = true;
         }if (PlayerController.playerController.TournamentWinCount[7] >= 3)
         {
-            completeCountText.text = " 88.99%";
+            completeCountText.text = " 88.89%";
             ThrophiesPartsimage[7].enabled = true;
         }if (PlayerController.playerController.TournamentWinCount[8] >= 3)
         {
@@ -511,7 +511,7 @@ public class MainMenuController : MonoBehaviour
         StatsButton.GetComponent<Image>().sprite = MainButtonSprite;
         UpgradeButton.GetComponent<Image>().sprite = MainButtonSprite;
         EquipmentButton.GetComponent<Image>().sprite = MainButtonSprite;
-        MissionsPanel.GetComponent<Image>().sprite = MainButtonSprite;
+        MissionsButton.GetComponent<Image>().sprite = MainButtonSprite;
         powerUpShopButton.GetComponent<Image>().sprite = MainMenuController.mainMenuController.MainSelectedButtonSprite;
         HighlightMissionsButton();
     }

@@ -23,9 +23,8 @@ public class RouletteController : MonoBehaviour {
     // Use this for initialization
     void Start () {
         spinning = false;
-        // Integer division: with 7 prizes this gives 51, not 51.43, so segment offsets drift by
-        // the remainder. prize must not be empty.
-        anglePerItem= 360/ prize.Count;
+        // prize must not be empty.
+        anglePerItem= 360f/ prize.Count;
     }
 
     // Update is called once per frame
@@ -105,7 +104,7 @@ public class RouletteController : MonoBehaviour {
             randomTime = Random.Range(5, 8);
             itemNumber = Random.Range(0, prize.Count);
 
-            // Example: 6 turns, item 2, 51 degrees per item gives 2160 + 102 = 2262 degrees.
+            // Example: 6 turns, item 2, 60 degrees per item gives 2160 + 120 = 2280 degrees.
             float maxAngle = 360 * randomTime + (itemNumber * anglePerItem);
 
             StartCoroutine(SpinTheWheel(0.5f*randomTime, maxAngle));

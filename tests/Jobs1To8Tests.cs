@@ -246,7 +246,9 @@ public class Jobs1To8Tests
 	{
 		using (Play play = Level(5, Unlock(4)))
 		{
-			Assert.Contains("text Canvas/rivalSign: AK", play.Show());
+			string shown = play.Show();
+			Assert.Contains("text Canvas/rivalSign: AK", shown);
+			Assert.Contains("text Labels/championshipTittleText: Tournament", shown);
 			Match(play, 5);
 			string first = play.Show();
 			Assert.Contains("text Canvas/ResultsPanel/WinLoseText: You win", first);

@@ -103,6 +103,7 @@ public class MenuJobsTests
 	{
 		using (Play play = Play.ToMenu("call MainMenuController.ShowEquipment", "call Cheats.Give1000Coins", "call Cheats.Give1000Coins", "call grid/TeamButton(Clone)[2]/Button.OnPointerClick"))
 		{
+			LevelLibrary.instance.TournamentMapList[1].firstRound[0] = TeamNames.Yellow;
 			play.Run("call TeamController.SelectOrPurchaseTeam", "wait 0.1");
 			Assert.Contains("grid/TeamButton(Clone): ArsenalShield", play.Show());
 			Assert.Equal(0, ResourcesManager.Coins);
@@ -117,6 +118,7 @@ public class MenuJobsTests
 				Assert.Equal(TeamNames.Arsenal, map.finalists[0]);
 				Assert.Equal(map.firstRound.Count, map.firstRound.Distinct().Count());
 			}
+			Assert.Equal(TeamNames.Yellow, LevelLibrary.instance.TournamentMapList[1].firstRound[1]);
 			Assert.Equal("ArsenalKit", LevelLibrary.instance.playerMat.mainTexture.name);
 			Play.Restart();
 			play.Run("call IdentityServicesPickerPanel.OnGuestClick", "wait 0.1");
@@ -151,7 +153,8 @@ public class MenuJobsTests
 	{
 		using (Play play = Play.ToMenu(Times(4, "call Cheats.GiveRouletteCount")))
 		{
-			play.Run("call MainMenuController.ShowRoulette");
+			play.Run("call MainMenuController.ShowMissions", "call MainMenuController.ShowRoulette");
+			Assert.Contains("image Canvas/MissionsButton: MainButtonSprite", play.Show());
 			int paid = 0;
 			for (int spin = 1; spin <= 4; spin++)
 			{

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Linq;
 using FenbeTec;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -52,7 +54,7 @@ public class PlayerServicesTests
 		{
 			string goal = After(play, "call PlayerController.InitialPlayButton", "call selectionMenuGUIController.GoHistoryMode", "call MainMenuController.ChooseLevel 1", "call MainMenuController.PlayButton", "wait 1", "shoot Normal goal", "wait 1.5");
 			Assert.Contains("GameCenter achievement ACHIEVEMENT_ID_FIRST_GOAL 100%", goal);
-			Assert.Contains("GameCenter achievement ACHIEVEMENT_ID_10_GOALS 10%", goal);
+			Assert.Contains("GameCenter achievement ACHIEVEMENT_ID_TEN_GOALS 10%", goal);
 			Assert.Equal(100f, GameCenterManager.GetAchievementProgress("ACHIEVEMENT_ID_FIRST_GOAL"));
 			string list = After(play, "call LevelsController.GotoMainMenu", "call MainMenuController.BackToMainMenu", "call GoToAchievementsUI.OpenAchievementsGUI");
 			Assert.Contains("GameCenter achievement ACHIEVEMENT_ID_FIRST_GOAL 100%", list);
@@ -134,6 +136,7 @@ public class PlayerServicesTests
 			foreach (int i in new[] { 0, 3, 4, 5 }) Assert.Contains("Ad completed", After(play, "call InterstitialsButtonPanel/Button(Clone)[" + i + "]/Button.OnPointerClick"));
 			string banners = After(play, "call BannersButtonPanel/Button(Clone)[6]/Button.OnPointerClick", "call BannersButtonPanel/Button(Clone)[8]/Button.OnPointerClick", "call BannersButtonPanel/Button(Clone)[10]/Button.OnPointerClick");
 			Assert.Matches("StartApp banner(.|\\n)*MobFox banner(.|\\n)*Facebook banner", banners);
+			Assert.Contains("Facebook banner facebook-banner-1", After(play, "call BannersButtonPanel/Button(Clone)[11]/Button.OnPointerClick", "call BannersButtonPanel/Button(Clone)[10]/Button.OnPointerClick"));
 			AdsManagerTest test = UnityEngine.Object.FindObjectOfType<AdsManagerTest>();
 			Assert.False(test.showVideoLed.enabled || test.showInterstitialLed.enabled || test.showRewardedVideoLed.enabled);
 			play.Run("call AdsManagerTest.OnEnableAdsFreeClick");
@@ -242,39 +245,74 @@ public class PlayerServicesTests
 
 	// ------------------------------------------------------------------ rules
 
+	/// <summary>
+	/// The phone build reads the server's iOS fields (the Android ones are set otherwise here) and
+	/// parses its decimals the same in a comma-decimal locale; a support not marked for iOS is removed.
+	/// </summary>
 	[Fact]
 	public void AdsManagerFollowsServerPrioritiesCooldownsAndAdsFree()
 	{
-		using (Play play = new Play(Guest))
+		string url = Scenes.AdsInfoUrl;
+		string answer = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N") + ".json");
+		JObject json = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "AdsServer", "getAppData.json")));
+		json["wait_time_interstitial_ios"] = "30.5";
+		json["wait_time_interstitial_android"] = json["wait_time_videos_android"] = "1000";
+		foreach (JToken platform in json["adsplatforms"])
 		{
-			AdsManager ads = AdsManager.Instance;
-			Assert.Equal(new[] { "UnityAds", "AdColony", "Foo" }, Names(ads.VideoAdsSupports));
-			Assert.Equal(new[] { "Admob", "PriledexNative", "Foo", "StartApp", "MobFox", "Facebook" }, Names(ads.InterstitialSupports));
-			Assert.Equal(new[] { "PriledexNative", "Admob", "Foo", "StartApp", "MobFox", "Facebook" }, Names(ads.BannerSupports));
+			foreach (string type in new[] { "banner", "interstitial", "video" }) platform["android_" + type + "_priority"] = (10 - (int)platform["ios_" + type + "_priority"]).ToString();
+		}
+		Directory.CreateDirectory(Path.GetDirectoryName(answer));
+		File.WriteAllText(answer, json.ToString());
+		Scenes.AdsInfoUrl = answer;
+		try
+		{
+			using (Play play = new Play())
+			{
+				CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+				play.Run(Guest);
+				CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+				AdsManager ads = AdsManager.Instance;
+				Assert.Equal(new[] { "UnityAds", "AdColony", "Foo" }, Names(ads.VideoAdsSupports));
+				Assert.Equal(new[] { "Admob", "PriledexNative", "Foo", "StartApp", "MobFox", "Facebook" }, Names(ads.InterstitialSupports));
+				Assert.Equal(new[] { "PriledexNative", "Admob", "Foo", "StartApp", "MobFox", "Facebook" }, Names(ads.BannerSupports));
 
-			play.Run("wait 61");
-			ads.ShowAvailableVideoAd();
-			ads.ShowAvailableInterstitial();
-			play.Run("wait 29");
-			Assert.False(ads.IsInterstitialAvailable() || ads.IsVideoAdAvailable());
-			play.Run("wait 2");
-			Assert.True(ads.IsInterstitialAvailable());
-			Assert.False(ads.IsVideoAdAvailable());
-			play.Run("wait 28");
-			Assert.False(ads.IsVideoAdAvailable());
-			play.Run("wait 2");
-			Assert.True(ads.IsVideoAdAvailable());
+				play.Run("wait 61");
+				ads.ShowAvailableVideoAd();
+				ads.ShowAvailableInterstitial();
+				play.Run("wait 29");
+				Assert.False(ads.IsInterstitialAvailable() || ads.IsVideoAdAvailable());
+				play.Run("wait 2");
+				Assert.True(ads.IsInterstitialAvailable());
+				Assert.False(ads.IsVideoAdAvailable());
+				play.Run("wait 28");
+				Assert.False(ads.IsVideoAdAvailable());
+				play.Run("wait 2");
+				Assert.True(ads.IsVideoAdAvailable());
 
-			ads.ShowAvailableBanner();
-			Assert.NotNull(GameObject.Find("NativeBanner(Clone)"));
-			ads.EnableAdsFree();
-			Assert.Null(GameObject.Find("NativeBanner(Clone)"));
-			ads.ShowAvailableBanner();
-			Assert.Null(GameObject.Find("NativeBanner(Clone)"));
-			Assert.False(ads.IsInterstitialAvailable() || ads.IsVideoAdAvailable());
-			Assert.True(ads.IsRewardedVideoAdAvailable());
-			ads.DisableAdsFree();
-			Assert.True(ads.IsInterstitialAvailable() && ads.IsVideoAdAvailable());
+				ads.ShowAvailableBanner();
+				Assert.NotNull(GameObject.Find("NativeBanner(Clone)"));
+				ads.EnableAdsFree();
+				Assert.Null(GameObject.Find("NativeBanner(Clone)"));
+				ads.ShowAvailableBanner();
+				Assert.Null(GameObject.Find("NativeBanner(Clone)"));
+				Assert.False(ads.IsInterstitialAvailable() || ads.IsVideoAdAvailable());
+				Assert.True(ads.IsRewardedVideoAdAvailable());
+				ads.DisableAdsFree();
+				Assert.True(ads.IsInterstitialAvailable() && ads.IsVideoAdAvailable());
+
+				GameObject supports = new GameObject("Supports");
+				supports.SetActive(false);
+				supports.AddComponent<FooBannerSupport>().supportForAndroid = true;
+				supports.AddComponent<FooInterstitialSupport>().supportForIOS = true;
+				supports.SetActive(true);
+				Assert.True(supports.GetComponent<FooBannerSupport>() == null);
+				Assert.True(supports.GetComponent<FooInterstitialSupport>() != null);
+			}
+		}
+		finally
+		{
+			Scenes.AdsInfoUrl = url;
+			File.Delete(answer);
 		}
 	}
 

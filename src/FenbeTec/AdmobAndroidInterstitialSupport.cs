@@ -22,8 +22,8 @@ namespace FenbeTec
 			AndroidAdMob.Client.OnInterstitialClosed -= OnInterstitialClosed;
 			AndroidAdMob.Client.OnInterstitialClosed += OnInterstitialClosed;
 
-			// The first load is requested here. Later loads start only from the close handler, so
-			// after a failed load nothing asks for a new ad.
+			// The first load is requested here. Later loads start from the close and failure
+			// handlers.
 			AndroidAdMob.Client.LoadInterstitialAd();
 		}
 
@@ -50,6 +50,7 @@ namespace FenbeTec
 		private void OnInterstitialFailedLoading()
 		{
 			interstitialLoaded = false;
+			AndroidAdMob.Client.LoadInterstitialAd();
 			if (OnInterstitialFail != null)
 			{
 				OnInterstitialFail();

@@ -30,6 +30,7 @@ namespace FenbeTec {
     /// </summary>
     private void OnInterstitialAdMobEvent(string eventName, string msg) {
       if (eventName == AdmobEvent.onAdFailedToLoad) {
+        Admob.Instance().loadInterstitial();
         OnInterstitialFail();
       } else if (eventName == AdmobEvent.onAdLoaded) {
       } else if (eventName == AdmobEvent.onAdClosed) {

@@ -14,7 +14,11 @@ namespace FenbeTec
 
 		private void Awake()
 		{
+#if UNITY_IOS
+			if (!supportForIOS)
+#else
 			if (!supportForAndroid)
+#endif
 			{
 				// Removed at once, so CaptureSupports never finds this support.
 				DestroyImmediate(this);

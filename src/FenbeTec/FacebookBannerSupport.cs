@@ -33,6 +33,8 @@ namespace FenbeTec {
     public override void HideBanner() {
     #if UNITY_ANDROID || UNITY_IOS
       adView.Dispose();
+      // A disposed view cannot load again, so a fresh one is made for the next show.
+      Initialize();
     #endif
     }
   }

@@ -33,8 +33,8 @@ namespace FenbeTec {
         isInterstitialLoaded = false;
         interstitialAd.LoadAd();
       } else {
-        OnInterstitialFail();
-        interstitialAd.LoadAd();
+        if (OnInterstitialFail != null) OnInterstitialFail();
+        if (interstitialAd != null) interstitialAd.LoadAd();
       }
     #endif
     }
@@ -49,7 +49,7 @@ namespace FenbeTec {
     }
     
     private void InterstitialAdDidClose()  {
-      OnInterstitialClose();
+      if (OnInterstitialClose != null) OnInterstitialClose();
     }
   }
 }

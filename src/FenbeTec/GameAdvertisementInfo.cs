@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace FenbeTec
 {
@@ -22,11 +23,16 @@ namespace FenbeTec
 		public string videos_ios_rate;
 
 		/// <summary>
-		/// Parsed on every read from the Android field only, using the current culture; null or
-		/// non-numeric text throws.
+		/// Parsed on every read from the running platform's field, with a dot as the decimal mark;
+		/// null or non-numeric text throws.
 		/// </summary>
-		public float WaitTimeInterstitial{get{return float.Parse (wait_time_interstitial_android);}}
-		public float WaitTimeVideos{get{return float.Parse (wait_time_videos_android);}}
+#if UNITY_IOS
+		public float WaitTimeInterstitial{get{return float.Parse (wait_time_interstitial_ios, CultureInfo.InvariantCulture);}}
+		public float WaitTimeVideos{get{return float.Parse (wait_time_videos_ios, CultureInfo.InvariantCulture);}}
+#else
+		public float WaitTimeInterstitial{get{return float.Parse (wait_time_interstitial_android, CultureInfo.InvariantCulture);}}
+		public float WaitTimeVideos{get{return float.Parse (wait_time_videos_android, CultureInfo.InvariantCulture);}}
+#endif
 
 		public int num_adsplatforms;
 		public List<PlatformInfo> adsplatforms = new List<PlatformInfo> ();

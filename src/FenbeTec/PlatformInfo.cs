@@ -27,25 +27,30 @@ namespace FenbeTec
 		public string Name { get { return name; } }
 
 		/// <summary>
-		/// Every getter returns the Android value; the ios_ fields are stored but not read in this
-		/// class.
+		/// Every getter returns the running platform's value: the ios_ fields on iOS, else the
+		/// Android ones.
 		/// </summary>
-		public string AppCode { get { return android_app_code; } }
+#if UNITY_IOS
+		static readonly bool ios = true;
+#else
+		static readonly bool ios = false;
+#endif
+		public string AppCode { get { return ios ? ios_app_code : android_app_code; } }
 
 		/// <summary>
 		/// Priorities parse like the id, so non-numeric text throws on read.
 		/// </summary>
-		public int VideoPriority { get { return int.Parse(android_video_priority); } }
-		public int InterstitialPriority { get { return int.Parse(android_interstitial_priority); } }
-		public int BannerPriority { get { return int.Parse(android_banner_priority); } }
+		public int VideoPriority { get { return int.Parse(ios ? ios_video_priority : android_video_priority); } }
+		public int InterstitialPriority { get { return int.Parse(ios ? ios_interstitial_priority : android_interstitial_priority); } }
+		public int BannerPriority { get { return int.Parse(ios ? ios_banner_priority : android_banner_priority); } }
 
-		public string InterstitialCode { get { return android_interstitial_code; } }
-		public string BannerCode { get { return android_banner_code; } }
+		public string InterstitialCode { get { return ios ? ios_interstitial_code : android_interstitial_code; } }
+		public string BannerCode { get { return ios ? ios_banner_code : android_banner_code; } }
 
-		public string BannerImageUrl { get { return banner_img_url_android; } }
-		public string BannerTargetUrl {get { return banner_target_url_android; } }
+		public string BannerImageUrl { get { return ios ? banner_img_url_ios : banner_img_url_android; } }
+		public string BannerTargetUrl {get { return ios ? banner_target_url_ios : banner_target_url_android; } }
 
-		public string InterstitialImageUrl { get { return interstitial_img_url_android; } }
-		public string InterstitialTargetUrl { get { return interstitial_target_url_android; } }
+		public string InterstitialImageUrl { get { return ios ? interstitial_img_url_ios : interstitial_img_url_android; } }
+		public string InterstitialTargetUrl { get { return ios ? interstitial_target_url_ios : interstitial_target_url_android; } }
 	}
 }

@@ -55,11 +55,13 @@ namespace FenbeTec
 		{
 			WWW img = new WWW(bannerImageUrl);
 			yield return img;
+			// Each read of img.texture makes a new texture, so it is read once.
+			Texture2D texture = img.texture;
 			// A failed download or an image under 20 px on either side leaves the sprite null, and
 			// the banner stays unavailable.
-			if (string.IsNullOrEmpty(img.error) && !IsTextureTooSmall(img.texture))
+			if (string.IsNullOrEmpty(img.error) && !IsTextureTooSmall(texture))
 			{
-				bannerSprite = Sprite.Create(img.texture, new Rect(0, 0, img.texture.width, img.texture.height), new Vector2(0.5f, 0.5f), 100.0f);
+				bannerSprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f), 100.0f);
 			}
 		}
 

@@ -34,8 +34,7 @@ namespace FenbeTec
 
 		public override void ShowInterstitial()
 		{
-			// When no sprite is available the fail event is raised directly. With no subscribers
-			// this call throws.
+			// When no sprite is available the fail event is raised directly.
 			if (IsAvailable())
 			{
 				InstantiateInterstitial();
@@ -43,7 +42,7 @@ namespace FenbeTec
 			}
 			else
 			{
-				OnInterstitialFail();
+				if (OnInterstitialFail != null) OnInterstitialFail();
 			}
 		}
 
@@ -63,11 +62,13 @@ namespace FenbeTec
 		{
 			WWW img = new WWW(interstitialImageUrl);
 			yield return img;
+			// Each read of img.texture makes a new texture, so it is read once.
+			Texture2D texture = img.texture;
 			// A texture smaller than 20 px in width or height is rejected, so the interstitial
 			// stays unavailable.
-			if (string.IsNullOrEmpty(img.error) && !IsTextureTooSmall(img.texture))
+			if (string.IsNullOrEmpty(img.error) && !IsTextureTooSmall(texture))
 			{
-				interstitialSprite = Sprite.Create(img.texture, new Rect(0, 0, img.texture.width, img.texture.height), new Vector2(0.5f, 0.5f), 100.0f);
+				interstitialSprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f), 100.0f);
 			}
 		}
 

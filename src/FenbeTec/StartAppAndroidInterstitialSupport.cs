@@ -56,8 +56,7 @@ namespace FenbeTec
             }
             else
             {
-                // This throws when nothing is subscribed. The reload below is then skipped.
-                OnInterstitialFail();
+                if (OnInterstitialFail != null) OnInterstitialFail();
                 StartAppWrapper.loadAd(StartAppWrapper.AdMode.FULLPAGE, adListener);
             }
         }

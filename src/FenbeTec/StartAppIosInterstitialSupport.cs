@@ -40,8 +40,7 @@ namespace FenbeTec
             }
 			else
 			{
-				// This is raised without a null check, so it throws when nothing is subscribed.
-				OnInterstitialFail();
+				if (OnInterstitialFail != null) OnInterstitialFail();
                 StartAppWrapperiOS.loadAd(instertitialProperties);
             }
 		}
@@ -69,12 +68,12 @@ namespace FenbeTec
 
 		private void failedShowAd(string Error)
 		{
-			OnInterstitialFail();
+			if (OnInterstitialFail != null) OnInterstitialFail();
 		}
 
 		private void didCloseAd()
 		{
-			OnInterstitialClose();
+			if (OnInterstitialClose != null) OnInterstitialClose();
             
         }
 

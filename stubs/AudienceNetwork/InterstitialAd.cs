@@ -1,5 +1,5 @@
 // Stand-in for the Audience Network (Facebook) SDK: an ad loads at once (did-load), a shown
-// interstitial closes at once (did-close); banners only log.
+// interstitial closes at once (did-close); banners only log, and a disposed banner shows no more.
 using UnityEngine;
 
 namespace AudienceNetwork
@@ -32,6 +32,7 @@ namespace AudienceNetwork
 	{
 		readonly string placementId;
 		readonly AdSize size;
+		bool disposed;
 
 		public AdView(string placementId, AdSize size)
 		{
@@ -41,8 +42,15 @@ namespace AudienceNetwork
 
 		public void Register(GameObject gameObject) { }
 
-		public void LoadAd() { Debug.Log("Facebook banner " + placementId + " " + size); }
+		public void LoadAd()
+		{
+			if (!disposed) Debug.Log("Facebook banner " + placementId + " " + size);
+		}
 
-		public void Dispose() { Debug.Log("Facebook banner removed"); }
+		public void Dispose()
+		{
+			disposed = true;
+			Debug.Log("Facebook banner removed");
+		}
 	}
 }
