@@ -26,13 +26,8 @@ namespace FenbeTec
 		/// Parsed on every read from the running platform's field, with a dot as the decimal mark;
 		/// null or non-numeric text throws.
 		/// </summary>
-#if UNITY_IOS
-		public float WaitTimeInterstitial{get{return float.Parse (wait_time_interstitial_ios, CultureInfo.InvariantCulture);}}
-		public float WaitTimeVideos{get{return float.Parse (wait_time_videos_ios, CultureInfo.InvariantCulture);}}
-#else
-		public float WaitTimeInterstitial{get{return float.Parse (wait_time_interstitial_android, CultureInfo.InvariantCulture);}}
-		public float WaitTimeVideos{get{return float.Parse (wait_time_videos_android, CultureInfo.InvariantCulture);}}
-#endif
+		public float WaitTimeInterstitial{get{return float.Parse (PlatformInfo.ios ? wait_time_interstitial_ios : wait_time_interstitial_android, CultureInfo.InvariantCulture);}}
+		public float WaitTimeVideos{get{return float.Parse (PlatformInfo.ios ? wait_time_videos_ios : wait_time_videos_android, CultureInfo.InvariantCulture);}}
 
 		public int num_adsplatforms;
 		public List<PlatformInfo> adsplatforms = new List<PlatformInfo> ();

@@ -31,9 +31,9 @@ namespace FenbeTec
 		/// Android ones.
 		/// </summary>
 #if UNITY_IOS
-		static readonly bool ios = true;
+		internal static readonly bool ios = true;
 #else
-		static readonly bool ios = false;
+		internal static readonly bool ios = false;
 #endif
 		public string AppCode { get { return ios ? ios_app_code : android_app_code; } }
 
