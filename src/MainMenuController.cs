@@ -713,7 +713,7 @@ public class MainMenuController : MonoBehaviour
         // not already been shown in this session.
         if (PlayerPrefs.GetInt("RATE_ME", 0) == 0 && Time.realtimeSinceStartup > timeToShowRateMe && !ratedShow) {
             ratedShow = true;
-            var _couponObj = (GameObject)Instantiate(RateMePanel);
+            Instantiate(RateMePanel);
         }
     }
 }

@@ -43,7 +43,7 @@ public class MissionPanelGridController : MonoBehaviour
 
         foreach (Mission mission in MissionsController.instance.missionList)
         {
-            GameObject myMissionPanel = Instantiate(missionPanel, grid.transform) as GameObject;
+            GameObject myMissionPanel = Instantiate(missionPanel, grid.transform);
 
             myMissionPanel.transform.localScale = new Vector3(1, 1, 1);
 

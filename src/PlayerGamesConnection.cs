@@ -80,7 +80,7 @@ public class PlayerGamesConnection : MonoBehaviour {
     private void ShowMessagePanel(string message, MessagePanel.OKButtonClickAction action) {
         Debug.Log ("ShowMessagePanel");
         Canvas canvas = GameObject.Find("Canvas").GetComponent<Canvas>();
-        MessagePanel messagePanel = Instantiate(messagePanelPrefab) as MessagePanel;
+        MessagePanel messagePanel = Instantiate(messagePanelPrefab);
         messagePanel.transform.SetParent(canvas.transform, false);
         messagePanel.transform.localScale = new Vector3(1, 1, 1);
         messagePanel.Message = message;
@@ -92,7 +92,7 @@ public class PlayerGamesConnection : MonoBehaviour {
     private void ShowFailConnectionDialogPanel(string message) {
         Debug.Log("ShowFailConnectionDialogPanel");
         Canvas canvas = GameObject.Find("Canvas").GetComponent<Canvas>();
-        DialogMessagePanel dialogMessagePanel = Instantiate(dialogMessagePanelPrefab) as DialogMessagePanel;
+        DialogMessagePanel dialogMessagePanel = Instantiate(dialogMessagePanelPrefab);
         dialogMessagePanel.transform.SetParent(canvas.transform, false);
         dialogMessagePanel.transform.localScale = new Vector3(1, 1, 1);
         dialogMessagePanel.Message = message;

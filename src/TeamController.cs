@@ -48,7 +48,7 @@ public class TeamController : MonoBehaviour {
             buttonTeamPrefab.GetComponent<TeamSelectionButton>().lockedImage = team.lockedShield;
             buttonTeamPrefab.GetComponent<TeamSelectionButton>().team = team.name;
 
-            GameObject newButton = Instantiate(buttonTeamPrefab, grid.transform) as GameObject;
+            GameObject newButton = Instantiate(buttonTeamPrefab, grid.transform);
             newButton.transform.localScale = new Vector3(1, 1, 1);
             buttonList.Add(newButton);
 
