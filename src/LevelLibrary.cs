@@ -144,12 +144,10 @@ public class LevelLibrary : MonoBehaviour {
         switch (round)
         {
             case 0:
-                TournamentMap map = TournamentMapList[indexTournament];
-                rivalTeam = map.firstRound[1];
+                rivalTeam = TournamentMapList[indexTournament].firstRound[1];
                 break;
             case 1:
-                TournamentMap map1 = TournamentMapList[indexTournament];
-                rivalTeam = map1.semiFinalists[1];
+                rivalTeam = TournamentMapList[indexTournament].semiFinalists[1];
                     break;
             default:
                 rivalTeam = TournamentMapList[indexTournament].finalists[1];

@@ -85,7 +85,6 @@ public class ResourcesManager : SIS.IAPListener
         get { return SIS.DBManager.GetFunds(EnergyName); }
         set
         {
-            int val = value;
                     
                 
             SIS.DBManager.SetFunds(EnergyName, value);
