@@ -622,10 +622,10 @@ public class LevelsController : MonoBehaviour
 
 	public void CheckIfThereAreBoxes()
 	{
-		BoxesSetPoints boxes = boxesObjects.GetComponentInChildren<BoxesSetPoints>();
+		BoxesSetPoints boxesNormal = boxesObjects.GetComponentInChildren<BoxesSetPoints>();
 		BoxesExplosivesSetPoints boxesExplosive = boxesObjects.GetComponentInChildren<BoxesExplosivesSetPoints>();
 
-		if (boxes == null && boxesExplosive == null)
+		if (boxesNormal == null && boxesExplosive == null)
 		{
 			boxesToBreak = false;
 		}
@@ -1266,8 +1266,7 @@ public class LevelsController : MonoBehaviour
 					// that level minus 1, divided by 5 (integer division), minus 1. For
 					// currentSceneIndex 8 the next build index is 10, so 9 / 5 - 1 = 0; for index
 					// 3 it is 4 / 5 - 1 = -1.
-					int save = ((currentSceneIndex + 2) - 1) / 5 - 1;
-					PlayerController.playerController.actualTournamentPlaying = save;
+					PlayerController.playerController.actualTournamentPlaying = ((currentSceneIndex + 2) - 1) / 5 - 1;
 					PlayerController.playerController.levelCurrentScore[currentSceneIndex] = 0;
 					Application.LoadLevel(currentSceneIndex + 2);					
 				}
