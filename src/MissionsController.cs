@@ -155,7 +155,7 @@ public class MissionsController : MonoBehaviour {
 
     public void checkTrophyMission(Mission mission)
     {
-        int tournamentPlayersed = 0;
+        int tournamentsWon = 0;
 
         // A tournament counts as won only when its win counter reaches 3; StatsController counts
         // trophies the same way, so the two must change together.
@@ -163,17 +163,17 @@ public class MissionsController : MonoBehaviour {
         {
             if (PlayerController.playerController.TournamentWinCount[i] >= 3)
             {
-                tournamentPlayersed++;
+                tournamentsWon++;
             }
         }
         //Se ha raggiunto l'obiettivo, si setta la missione come completata
-        if (mission.goalQuantity <= tournamentPlayersed)
+        if (mission.goalQuantity <= tournamentsWon)
         {
             mission.actualQuantity = mission.goalQuantity;
             mission.completed = true;
         }
         else {
-            mission.actualQuantity = tournamentPlayersed;
+            mission.actualQuantity = tournamentsWon;
         }
     }
 

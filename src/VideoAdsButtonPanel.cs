@@ -13,23 +13,23 @@ public class VideoAdsButtonPanel : MonoBehaviour {
 
 		for (var i = 0; i < adsSupport.Count; i++) {
 			// Instantiate the button
-			var bannerAdButton = Instantiate (buttonPrefab.gameObject).GetComponent<Button> ();
-			bannerAdButton.GetComponent<RectTransform> ().SetParent (this.transform);
+			var videoAdButton = Instantiate (buttonPrefab.gameObject).GetComponent<Button> ();
+			videoAdButton.GetComponent<RectTransform> ().SetParent (this.transform);
 
 			// Local copy per iteration so the click handler keeps this support after the loop
 			// moves on.
 			var currentVideoAdsSupport = adsSupport[i];
 
 			// On clicked call func on platform
-			bannerAdButton.onClick.AddListener(() =>{
+			videoAdButton.onClick.AddListener(() =>{
 				currentVideoAdsSupport.ShowVideoAd();
 				});
 
 			// Get platform name
 			var platformName = currentVideoAdsSupport.GetComponent<BaseAdsPlatform>().PlatformName;
 			// Setup text
-			bannerAdButton.transform.GetComponentInChildren<Text>().text = "Show Video - " + platformName;
-			bannerAdButton.GetComponent<AdsPlatformAvailabilityWatcher>().adsSupport = currentVideoAdsSupport;
+			videoAdButton.transform.GetComponentInChildren<Text>().text = "Show Video - " + platformName;
+			videoAdButton.GetComponent<AdsPlatformAvailabilityWatcher>().adsSupport = currentVideoAdsSupport;
 		}
 	}
 }
