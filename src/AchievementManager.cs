@@ -37,11 +37,11 @@ public class AchievementManager : MonoBehaviour {
 		// Each limit pairs with the identifier at the same index, so both arrays must stay the
 		// same length and order.
 		int[] goalstAchievementLimit = new int[5] {
-			10,
-			50,
-			100,
-			500,
-			1000
+			AchievementIds.tenGoalsSteps,
+			AchievementIds.fiftyGoalsSteps,
+			AchievementIds.oneHundredGoalsSteps,
+			AchievementIds.fiveHundredGoalsSteps,
+			AchievementIds.oneThousandGoalsSteps
 		};
 		// Only the exact value 1 unlocks this, so a total that jumps past 1 never triggers it.
 		if (value == 1) {
